@@ -40,6 +40,7 @@ public class CarDetection : MonoBehaviour
 						colInfo.gameObject.GetComponent<CarController1> ().enabled = false;
 						colInfo.gameObject.GetComponent<Rotation> ().enabled = false;
 						gameObject.GetComponent<MeshRenderer> ().enabled = false;
+						carPlayScript.carReachCount++;
 				}
 
 		}

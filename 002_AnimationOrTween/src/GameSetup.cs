@@ -139,7 +139,7 @@ public class GameSetup : MonoBehaviour {
 		cashText.text = "$ " + PlayerPrefs.GetInt("PocketMoney");
 		gameOvercashText.text = "$ " + PlayerPrefs.GetInt("PocketMoney");
 		timeUpcashText.text = "$ " + PlayerPrefs.GetInt("PocketMoney");
-		successcashText.text = "$ " + PlayerPrefs.GetInt("");
+		successcashText.text = "$ " + PlayerPrefs.GetInt("PocketMoney");
 
 		#region Pause enable Buttons and disable Button 
 
@@ -209,7 +209,7 @@ public class GameSetup : MonoBehaviour {
 				}
 				else if(timePassed <= 0)
 				{
-					crashDialogue.SetActive(true);
+					timeUpDialogue.SetActive(true);
 				}
 				
 				canvas.SetActive(false);

@@ -44,7 +44,7 @@ public class TruckDetection : MonoBehaviour {
 			
 			colInfo.gameObject.transform.rotation = parkingPoint.transform.rotation;
 			colInfo.gameObject.GetComponent<Rigidbody>().isKinematic = true;
-			colInfo.gameObject.GetComponent<VehicleControl>().enabled = false;
+			colInfo.gameObject.GetComponent<CarController1>().enabled = false;
             // Deactivating the trigger itself stops it from firing a second time.
             transform.gameObject.SetActive(false);
             canvas[3].SetActive(false);
