@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +25,33 @@ public class Scene
 		Input.mousePosition = button.transform.position;
 		Input.PressMouse ();
 		Engine.Frame (0.1f);
+	}
+
+	// A clickable object: a box collider of 50 x 50 at x, y.
+	public static GameObject Button (string name, float x, float y = 100)
+	{
+		GameObject button = new GameObject (name);
+		button.AddComponent<BoxCollider> ();
+		button.AddComponent<SpriteRenderer> ();
+		button.transform.position = new Vector3 (x, y, 0);
+		button.transform.localScale = new Vector3 (50, 50, 1);
+		return button;
+	}
+
+	public static Camera MainCamera ()
+	{
+		GameObject camera = new GameObject ("MainCamera");
+		camera.tag = "MainCamera";
+		camera.transform.position = new Vector3 (0, 0, -10);
+		camera.AddComponent<AudioSource> ();
+		return camera.AddComponent<Camera> ();
+	}
+
+	public static StringWriter CaptureLog ()
+	{
+		StringWriter log = new StringWriter ();
+		Console.SetOut (log);
+		return log;
 	}
 
 	public static void Load (int level)
