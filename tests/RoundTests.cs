@@ -144,10 +144,11 @@ public class RoundTests : Scene
 		Assert.False (dialogs.paused.activeSelf);
 		Assert.False (TimeController.isGamePaused);
 		Assert.Equal (1, Time.timeScale);
-		dialogs.Btn_Next ();
-		Frames (1);
-		Assert.Equal (6, Application.loadedLevel);
 		dialogs.Btn_Restart ();
+		Frames (1);
+		Assert.Equal (5, Application.loadedLevel);
+		Assert.False (dialogs);
+		dialogs.Btn_Next ();
 		Frames (1);
 		Assert.Equal (6, Application.loadedLevel);
 		dialogs.Btn_Main ();

@@ -8,7 +8,6 @@ namespace UnityEngine
 	public enum RigidbodyConstraints
 	{
 		None = 0,
-		FreezeAll = 126,
 	}
 
 	public class Rigidbody : Component
@@ -61,10 +60,6 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		public Texture2D ()
-		{
-		}
-
 		public Texture2D (int width, int height)
 		{
 			this.width = width;

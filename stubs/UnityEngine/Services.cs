@@ -11,7 +11,6 @@ namespace UnityEngine
 		OSXEditor,
 		WindowsEditor,
 		Android,
-		IPhonePlayer,
 	}
 
 	public static class Application
@@ -59,7 +58,6 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None,
 		Escape,
 		LeftArrow,
 		RightArrow,
