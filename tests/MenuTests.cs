@@ -27,6 +27,17 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
+	public void MainScreenPlayLoadsTheGarage ()
+	{
+		Engine.levels = new[] { "main", "garage", "missionSelection" };
+		MainButtons main = new GameObject ("buttons").AddComponent<MainButtons> ();
+		Frames (1);
+		main.Btn_Play ();
+		Frames (1);
+		Assert.Equal (1, Application.loadedLevel);
+	}
+
+	[Fact]
 	public void GarageBrowsesBuysAndSelects ()
 	{
 		PlayerPrefs.SetInt ("Cash", 6000);

@@ -14,6 +14,6 @@ public class MainButtons : MonoBehaviour {
 	
 	public void Btn_Play()
 	{
-		
+		Application.LoadLevel (Application.loadedLevel + 1);
 	}
 }
