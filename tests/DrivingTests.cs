@@ -45,12 +45,15 @@ public class DrivingTests : Scene
 		Application.platform = RuntimePlatform.Android;
 		CarController1 car = Vehicle ("truck").GetComponent<CarController1> ();
 		Frames (1);
-		Input.touches.Add (new Touch { position = new Vector2 (A.x, A.y), phase = TouchPhase.Began });
+		// Another finger is down first, off the wheel, and lifts while the wheel is turned.
+		Input.touches.Add (new Touch { fingerId = 0, position = new Vector2 (700, 240), phase = TouchPhase.Stationary });
+		Input.touches.Add (new Touch { fingerId = 1, position = new Vector2 (A.x, A.y), phase = TouchPhase.Began });
 		Frames (1);
-		Input.touches [0] = new Touch { position = new Vector2 (B.x, B.y), phase = TouchPhase.Moved };
+		Input.touches [1] = new Touch { fingerId = 1, position = new Vector2 (B.x, B.y), phase = TouchPhase.Moved };
 		Frames (2);
 		Assert.Equal (5, car.steer, 3);
-		Input.touches [0] = new Touch { position = new Vector2 (B.x, B.y), phase = TouchPhase.Ended };
+		Input.touches.RemoveAt (0);
+		Input.touches [0] = new Touch { fingerId = 1, position = new Vector2 (B.x, B.y), phase = TouchPhase.Ended };
 		Frames (1);
 		Assert.True (car.steer < 5);
 		Input.touches.Clear ();

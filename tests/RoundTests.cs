@@ -35,8 +35,11 @@ public class RoundTests : Scene
 		Frames (20);
 		Assert.Equal ("058/060", setup.timeText.text);
 		Assert.False (setup.missionStatementDialogue.activeSelf);
+		Assert.True (setup.race.activeSelf && setup.gear.activeSelf && setup.brake.activeSelf && setup.cameraSwitchBtn.activeSelf);
 		setup.btn_Pause ();
 		Assert.True (setup.pauseDialogue.activeSelf);
+		Frames (20);
+		Assert.Equal ("058/060", setup.timeText.text);
 		setup.btn_Resume ();
 		Assert.False (GameSetup.pauseActive);
 		Input.PressKey (KeyCode.Escape);
@@ -131,8 +134,10 @@ public class RoundTests : Scene
 		Assert.Equal (4, PlayerPrefs.GetInt ("LevelOpen"));
 		Assert.Equal (3000, PlayerPrefs.GetInt ("Cash"));
 		PlayerPrefs.SetInt ("Cash", 5000);
+		PlayerPrefs.SetInt ("LevelOpen", 6);
 		dialogs.Dia_Success ();
 		Assert.Equal (5000, PlayerPrefs.GetInt ("Cash"));
+		Assert.Equal (6, PlayerPrefs.GetInt ("LevelOpen"));
 		dialogs.Dia_Failed ();
 		dialogs.Dia_GameOver ();
 		dialogs.Dia_TimesUp ();

@@ -47,8 +47,12 @@ public class SceneryTests : Scene
 		Collider limousine = Box ("limousine", "truck");
 		Frames (1);
 
-		new GameObject ("stop1").AddComponent<parking4> ().SendMessage ("OnTriggerEnter", limousine);
-		Frames (39);
+		GameObject stop1 = new GameObject ("stop1");
+		stop1.AddComponent<parking4> ().SendMessage ("OnTriggerEnter", limousine);
+		Frames (10);
+		// The limousine rolls out and back into the stop.
+		stop1.SendMessage ("OnTriggerEnter", limousine);
+		Frames (29);
 		Assert.True (stops.civilian.activeSelf);
 		Frames (2);
 		Assert.False (stops.civilian.activeSelf || stops.dors [2].activeSelf);
@@ -59,6 +63,11 @@ public class SceneryTests : Scene
 		Assert.Same (follow.target0, follow.target);
 		Assert.False (stops.cars [1].rigidbody.isKinematic);
 		Assert.True (stops.controls [1].activeSelf && stops.controls [0].GetComponent<BoxCollider> ().enabled);
+		// The player switches the camera view after the hand-over, and it stays.
+		follow.angle1 = new[] { follow.target0, new GameObject ("view").transform, follow.target0 };
+		follow.view1 ();
+		Frames (15);
+		Assert.Same (follow.angle1 [1], follow.target);
 
 		new GameObject ("stop2").AddComponent<parking5> ().SendMessage ("OnTriggerEnter", limousine);
 		Frames (33);

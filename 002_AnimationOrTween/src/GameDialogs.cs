@@ -57,9 +57,12 @@ public class GameDialogs : MonoBehaviour {
         DisableVehControls(false);
         ShowAdd();
 
-        // Stores the scene index minus one, e.g. scene 4 stores 3. The value is set directly
-        // rather than compared with the saved one.
-        PlayerPrefs.SetInt("LevelOpen", Application.loadedLevel-1);
+        // Stores the scene index minus one, e.g. scene 4 stores 3, unless a later level is
+        // already open.
+        if (PlayerPrefs.GetInt("LevelOpen") < Application.loadedLevel-1)
+        {
+            PlayerPrefs.SetInt("LevelOpen", Application.loadedLevel-1);
+        }
         
 
         int cash = PlayerPrefs.GetInt("Cash");

@@ -161,9 +161,12 @@ public class GameSetup : MonoBehaviour {
 		else
 		{
 			if(carRestartBtn) {carRestartBtn.SetActive(true);}
-			if(cameraSwitchBtn) {}
+			if(cameraSwitchBtn) {cameraSwitchBtn.SetActive(true);}
 			if(miniMap) {miniMap.SetActive(true);}
 			if(lightButton){lightButton.SetActive(true);}
+			race.SetActive(true);
+			gear.SetActive(true);
+			brake.SetActive(true);
 			timeBar.SetActive(true);
 			pauseButton.SetActive(true);
 		}
@@ -290,6 +293,7 @@ public class GameSetup : MonoBehaviour {
 		MoPubAds.showBanner();
 		audio.PlayOneShot (buttonSound);
 		pauseActive = true;
+		Time.timeScale = 0;
 		pauseDialogue.SetActive(true);
 		canvas.SetActive(false);
 		banner_bool = true;
@@ -327,6 +331,7 @@ public class GameSetup : MonoBehaviour {
 		timePassed = maxTime;
 		pauseButton.SetActive(false);
 		missionStatementDialogue.SetActive (false);
+		levelDialogue.SetActive (true);
 	}
 
 	public void btn_main ()

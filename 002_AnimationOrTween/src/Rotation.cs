@@ -91,16 +91,16 @@ public class Rotation : MonoBehaviour
 								OnDown (touch.position);
 								// Only the touch that began on the wheel can release it when it
 								// ends or is cancelled.
-								steeringTouchPoint=i;
+								steeringTouchPoint=touch.fingerId;
 							} 
 							if (touch.phase == TouchPhase.Moved && isInBounds (touch.position)) {
 								OnDrag (touch.position);
 							}else if (touch.phase == TouchPhase.Ended) { 
-								if(i==steeringTouchPoint){
+								if(touch.fingerId==steeringTouchPoint){
 								OnUp(); 
 								}
 							} else if(touch.phase == TouchPhase.Canceled){
-							  if(i==steeringTouchPoint)
+							  if(touch.fingerId==steeringTouchPoint)
 									{
 								OnUp(); }
 							}

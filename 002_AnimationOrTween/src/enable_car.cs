@@ -32,12 +32,14 @@ public class enable_car : MonoBehaviour {
 
 
 			StartCoroutine("delay");
+			parking4.c = false;
 				}
 
 		if (parking5.f == true) {
 			
 			
 			StartCoroutine("delay1");
+			parking5.f = false;
 		}
 
 	}
@@ -148,6 +150,7 @@ public class enable_car : MonoBehaviour {
 		// the car leaves kinematic mode and every control is shown.
 		if (one1 == false) {
 
+			one1 = true;
 			yield return new WaitForSeconds (4f);
 			if (id == 0) {
 				GameObject.FindWithTag ("MainCamera").SendMessageUpwards ("ChangeTarget");
@@ -175,8 +178,6 @@ public class enable_car : MonoBehaviour {
 
 			controls [0].GetComponent<BoxCollider> ().enabled = true;
 		}
-
-		one1 = true;
 
 	}
 
