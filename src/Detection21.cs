@@ -19,14 +19,14 @@ public class Detection21 : MonoBehaviour {
 	RaycastHit hit;
 	public GameObject controls;
 	bool parked = false;
-	bool parked1 = false;
+	bool started2 = false;
 	Camera cam;
-	bool parked2 = false;
-	bool parked3 = false;
-	bool parked4 = false;
-	bool park5 = false;
-	bool park7=false;
-	bool park9=false;
+	bool started3 = false;
+	bool started4 = false;
+	bool started5 = false;
+	bool started6 = false;
+	bool started1=false;
+	bool started7=false;
 	public GameObject[] ayazLife;
 	public GameObject front_body, back_body;
 	public GameObject speed;
@@ -91,43 +91,43 @@ public class Detection21 : MonoBehaviour {
 	{
 		// Each start point has its own one-shot flag, and its trigger object is hidden. Because of
 		// that, a second entry cannot restart or re-enable the car.
-		if(col.collider.name == "start1" && park7 != true)
+		if(col.collider.name == "start1" && started1 != true)
 		{cars1.GetComponent<hoMove>().enabled =true;
 			col.gameObject.SetActive(false);
-						park7=true;
+						started1=true;
 				}
-		if(col.collider.name == "start2"&& parked1 !=true)
+		if(col.collider.name == "start2"&& started2 !=true)
 		{car2.GetComponent<hoMove>().enabled =true;
 			col.gameObject.SetActive(false);
-						parked1=true;
+						started2=true;
 				}
-		if(col.collider.name == "start3"  && parked2 != true)
+		if(col.collider.name == "start3"  && started3 != true)
 		{car3.GetComponent<hoMove>().enabled =true;
 			col.gameObject.SetActive(false);
-						parked2=true;
+						started3=true;
 				}
-		if(col.collider.name =="start4" && parked3 != true)
+		if(col.collider.name =="start4" && started4 != true)
 		{car4.GetComponent<hoMove>().enabled =true;
-			col.gameObject.SetActive(false);parked3 = true;}
+			col.gameObject.SetActive(false);started4 = true;}
 		
-		if(col.collider.name =="start5" && parked4 != true)
+		if(col.collider.name =="start5" && started5 != true)
 		{ col.gameObject.SetActive(false);
 			car9.GetComponent<hoMove>().enabled =true;
-			parked4 = true;}
+			started5 = true;}
 		// This brace-less if governs only the start6 check: start6 is used on levels 4 to 7 only,
 		// and start7 on levels 6 and 7 only.
 		if(Application.loadedLevel==4||Application.loadedLevel==5||Application.loadedLevel==6||Application.loadedLevel==7)
-		if(col.collider.name =="start6" && park5 != true)
+		if(col.collider.name =="start6" && started6 != true)
 		{col.gameObject.SetActive(false);
-			car6.GetComponent<hoMove>().enabled =true;park5=true;
+			car6.GetComponent<hoMove>().enabled =true;started6=true;
 			
 		}
 		if(Application.loadedLevel==6||Application.loadedLevel==7){
-		if(col.collider.name =="start7"&&park9!=true)
+		if(col.collider.name =="start7"&&started7!=true)
 		{
 			// Car13 moves by a TweenPosition instead of a hoMove, so this trigger enables that
 			// component.
-			col.gameObject.SetActive(false);car13.GetComponent<TweenPosition>().enabled =true;park9=true;
+			col.gameObject.SetActive(false);car13.GetComponent<TweenPosition>().enabled =true;started7=true;
 			
 		}
 		}

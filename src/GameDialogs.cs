@@ -92,12 +92,12 @@ public class GameDialogs : MonoBehaviour {
     /// Only shows or hides the panel and the controls. Btn_Resume is what clears isGamePaused and
     /// restores timeScale.
     /// </summary>
-    public void Dia_Paused(bool a)
+    public void Dia_Paused(bool show)
     {
-        paused.SetActive(a);
-        allBG.SetActive(a);
+        paused.SetActive(show);
+        allBG.SetActive(show);
 
-        DisableVehControls(!a);
+        DisableVehControls(!show);
     }
     public void Dia_GameOver()
     {
@@ -125,11 +125,11 @@ public class GameDialogs : MonoBehaviour {
     /// <summary>
     /// The argument is the active state, so passing true shows the pads and false hides them.
     /// </summary>
-    public void DisableVehControls(bool a)
+    public void DisableVehControls(bool active)
     {
-        gearpad.SetActive(a);
-        breakpad.SetActive(a);
-        racepad.SetActive(a);
+        gearpad.SetActive(active);
+        breakpad.SetActive(active);
+        racepad.SetActive(active);
     }
 
 
