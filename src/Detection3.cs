@@ -55,7 +55,6 @@ public class Detection3 : MonoBehaviour {
 				GameObject.FindWithTag("MainCamera").GetComponent<AudioSource>().enabled=false;
 				StartCoroutine("delay5");
 			}
-		float speed = 0.3f;
 	}
 	IEnumerator delay3(){
 

@@ -71,7 +71,7 @@ public class GameDialogs : MonoBehaviour {
         int earnCash = (Application.loadedLevel - 2) * 1000;
         if (cash < earnCash)
         {
-            PlayerPrefs.SetInt("Cash", (Application.loadedLevel-2)*1000);
+            PlayerPrefs.SetInt("Cash", earnCash);
         }
 
     }

@@ -197,8 +197,7 @@ public class Rotation : MonoBehaviour
 		private float GetAngleOfLineBetweenTwoPoints(Vector2 p1, Vector2 p2) {
 				float xDiff = p2.x - p1.x;
 				float yDiff = p2.y - p1.y;
-				// 57.2957795 is 180/π and converts radians to degrees.
-				return Mathf.Atan2(yDiff, xDiff) * 57.2957795F;
+				return Mathf.Atan2(yDiff, xDiff) * Mathf.Rad2Deg;
 		}
 		
 		void OnGUI(){			

@@ -37,8 +37,8 @@ public class level1 : MonoBehaviour {
 		// Unlocks the first PathNo buttons: their colliders become hittable by the raycast below
 		// and their sprites are hidden. levels needs at least PathNo entries.
 		for(int i=0; i < PathNo  ;i++){
-			levels[i].GetComponent<BoxCollider>().enabled = (true);	
-			levels[i].GetComponent<SpriteRenderer> ().enabled = (false);
+			levels[i].GetComponent<BoxCollider>().enabled = true;	
+			levels[i].GetComponent<SpriteRenderer> ().enabled = false;
 		}		
 		
 		

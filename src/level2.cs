@@ -39,10 +39,10 @@ public class level2 : MonoBehaviour {
 		}	
 		// Runs every frame. It enables the colliders of the first PathNo buttons so the raycast
 		// can hit them. Needs levels.Length >= PathNo.
-		for (int a =0;a < PathNo;a++){
-			levels[a].GetComponent<BoxCollider>().enabled = (true);
-			Debug.Log (a);
-			levels[a].GetComponent<SpriteRenderer> ().enabled = (false);
+		for (int i =0;i < PathNo;i++){
+			levels[i].GetComponent<BoxCollider>().enabled = true;
+			Debug.Log (i);
+			levels[i].GetComponent<SpriteRenderer> ().enabled = false;
 		}
 		
 		

@@ -35,8 +35,8 @@ public class level3 : MonoBehaviour {
 		// Unlocks the first PathNo buttons each frame by enabling their colliders and hiding their
 		// sprites. levels must hold at least PathNo entries.
 		for(int i=0; i <PathNo;i++){
-			levels[i].GetComponent<BoxCollider>().enabled = (true);
-			levels[i].GetComponent<SpriteRenderer> ().enabled = (false);
+			levels[i].GetComponent<BoxCollider>().enabled = true;
+			levels[i].GetComponent<SpriteRenderer> ().enabled = false;
 		}		
 
 		
