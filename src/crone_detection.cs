@@ -4,7 +4,7 @@ using System.Collections;
 public class crone_detection : MonoBehaviour {
 
 	public GameObject alert;
-	bool one;
+	bool alertShown;
 	public GameObject canvas;
 	public GameObject arrow;
 	public GameObject destination;
@@ -27,15 +27,15 @@ public class crone_detection : MonoBehaviour {
 			StartCoroutine("success");
 		}
 
-		// With Path5 at 7, clearing them shows the alert once, guarded by one, then move reveals
-		// the arrow and destination.
-		if (id5== 7 && GameObject.FindGameObjectsWithTag("crone").Length <=0 && one == false )
+		// With Path5 at 7, clearing them shows the alert once, guarded by alertShown, then move
+		// reveals the arrow and destination.
+		if (id5== 7 && GameObject.FindGameObjectsWithTag("crone").Length <=0 && alertShown == false )
 		{
 		
 			alert.SetActive(true);
 			canvas.SetActive(false);
 			StartCoroutine("move");
-			one = true;
+			alertShown = true;
 		}
 
 

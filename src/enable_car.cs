@@ -3,8 +3,8 @@ using System.Collections;
 
 public class enable_car : MonoBehaviour {
 
-	bool a1;
-	bool one1;
+	bool civilianWalking;
+	bool handedOver;
 	bool two1;
 	RaycastHit hit;
 	public float id;
@@ -91,13 +91,13 @@ public class enable_car : MonoBehaviour {
 		yield return new WaitForSeconds(3.2f);
 		civilian2.SetActive(true);
 
-		// a1 keeps the walk animation and hoMove from being restarted.
-		if (a1 == false) {
+		// civilianWalking keeps the walk animation and hoMove from being restarted.
+		if (civilianWalking == false) {
 
 			civilian2.GetComponent<Animation>().enabled = true;
 			civilian2.animation.CrossFade ("Move");
 			civilian2.GetComponent<hoMove>().enabled = true;
-			a1=true;
+			civilianWalking=true;
 		}
 
 		StartCoroutine("delay3");
@@ -146,11 +146,11 @@ public class enable_car : MonoBehaviour {
 
 	IEnumerator wait(){
 
-		// one1 lets the hand-over run once: after 4 s the camera gets that car's target message,
-		// the car leaves kinematic mode and every control is shown.
-		if (one1 == false) {
+		// handedOver lets the hand-over run once: after 4 s the camera gets that car's target
+		// message, the car leaves kinematic mode and every control is shown.
+		if (handedOver == false) {
 
-			one1 = true;
+			handedOver = true;
 			yield return new WaitForSeconds (4f);
 			if (id == 0) {
 				GameObject.FindWithTag ("MainCamera").SendMessageUpwards ("ChangeTarget");
